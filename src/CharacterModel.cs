@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Character model.
+/// </summary>
+[System.Serializable]
+public class CharacterModel : MonoBehaviour
+{
+}
