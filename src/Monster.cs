@@ -37,9 +37,9 @@ public class Monster : MonoBehaviour
         model.renderer.material.shader = Shader.Find("Transparent/Diffuse");
         // set the collider.
         go.collider.enabled = false;
-        go.AddComponent(typeof(BoxCollider));
-        ((BoxCollider)go.GetComponent(typeof(BoxCollider))).isTrigger = true;
-        ((BoxCollider)go.GetComponent(typeof(BoxCollider))).size = new Vector3(0.5f, 0.5f, 0.5f);
+        BoxCollider box = go.AddComponent(typeof(BoxCollider)) as BoxCollider;
+        box.isTrigger = true;
+        box.size = new Vector3(0.5f, 0.5f, 0.5f);
         // A kinematic rigidbody without gravity lets the trigger report overlaps while the
         // position is still set directly from code.
         go.AddComponent(typeof(Rigidbody));
