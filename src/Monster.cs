@@ -121,14 +121,14 @@ public class Monster : MonoBehaviour
     /// <summary>
     /// Turns the right.
     /// </summary>
-    /// <param name="m">M.</param>
-    public virtual void turnRight(float m)
+    /// <param name="multiplier">Multiplier.</param>
+    public virtual void turnRight(float multiplier)
     {
         // Negative z is clockwise in Unity's 2D view, which is why right turns multiply by -1.
         model.transform.eulerAngles = model.transform.eulerAngles + new Vector3(
 			0,
 			0,
-			Time.deltaTime * turnSpeed * m * -1);
+			Time.deltaTime * turnSpeed * multiplier * -1);
     }
 
     /// <summary>
@@ -142,13 +142,13 @@ public class Monster : MonoBehaviour
     /// <summary>
     /// Turns the left.
     /// </summary>
-    /// <param name="m">M.</param>
-    public virtual void turnLeft(float m)
+    /// <param name="multiplier">Multiplier.</param>
+    public virtual void turnLeft(float multiplier)
     {
         model.transform.eulerAngles = model.transform.eulerAngles + new Vector3(
 			0,
 			0,
-			Time.deltaTime * turnSpeed * m * 1);
+			Time.deltaTime * turnSpeed * multiplier * 1);
     }
 
     /// <summary>
