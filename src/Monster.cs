@@ -175,12 +175,12 @@ public class Monster : MonoBehaviour
     /// <param name="multiplier">Multiplier.</param>
     public virtual void turnToHero(float multiplier)
     {
-        Vector3 points = model.transform.position - hero.model.transform.position;
+        Vector3 offset = model.transform.position - hero.model.transform.position;
         // Converts the offset into degrees measured from +y, then shifts it into 0..360. The
         // offset points from the hero to this monster, so the angle faces away from the hero.
         // Example: monster directly right of the hero gives atan2(0,1)=0, minus 90, so -90,
         // wrapped to 270.
-        float newAngle = Mathf.Atan2(points.y, points.x) * 180 / (float)Math.PI - 90;
+        float newAngle = Mathf.Atan2(offset.y, offset.x) * 180 / (float)Math.PI - 90;
         if (newAngle < 0)
         {
             newAngle += 360;
